@@ -1,0 +1,7 @@
+namespace FenvaDex.Union.diversion
+{
+    public interface LGCrossDiversionInfoCallback
+    {
+        void result(LGCrossDiversionResultInfo info);
+    }
+}

@@ -1,0 +1,7 @@
+namespace FenvaDex.Union.diversion
+{
+    public interface LGCrossDiversionShowCallback
+    {
+        void result(bool show);
+    }
+}
