@@ -9,6 +9,7 @@ namespace FenvaDex.Union
         public override void Init(Action<LGInitSuccessInfo> successCallback, Action<int, string> failCallBack)
         {
             LGAndroidCompliance.Init();
+            LGAndroidRealName.Init();
             var realUnityEditorVersion = Application.unityVersion;
             LGAndroidCoreObjectFactory.RunOnAndroidUIThread(() =>
             {

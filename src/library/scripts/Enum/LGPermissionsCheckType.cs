@@ -1,0 +1,9 @@
+namespace FenvaDex.Union
+{
+    /// <summary>
+    /// iOS权限授权状态
+    /// </summary>
+    public enum LGPermissionsCheckType
+    {
+    }
+}
