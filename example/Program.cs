@@ -1,6 +1,7 @@
 using System;
 using FenvaDex.Union;
 using UnityEngine;
+using Object = UnityEngine.Object;
 
 namespace Example
 {
@@ -16,6 +17,49 @@ namespace Example
             var init = new GameObject("Init").AddComponent<LGStandardInit>();
             init.InitSDK();
             Frame();
+
+            Step("reward video");
+            var reward = new GameObject("Reward").AddComponent<LGStandardRewardAd>();
+            reward.LoadAd();
+            FramesUntil(reward.IsReady);
+            reward.ShowAd();
+            Frame();
+
+            Step("interstitial");
+            var interstitial = new GameObject("Interstitial").AddComponent<LGStandardInterstitialAd>();
+            interstitial.LoadAd();
+            FramesUntil(interstitial.IsReady);
+            interstitial.ShowAdWithSenseInfo();
+            Frame();
+
+            Step("banner");
+            var banner = new GameObject("Banner").AddComponent<LGStandardBannerAd>();
+            banner.LoadAd(640, 100);
+            Frame();
+            banner.ShowAtCustomPosition();
+            Frame();
+            banner.Remove();
+            Frame();
+
+            Step("splash");
+            var splash = new GameObject("Splash").AddComponent<LGStandardSplashAd>();
+            splash.LoadAd();
+            Frame();
+            splash.ShowAd();
+            Frame();
+
+            Step("native: loads, renders, then shows itself");
+            var native = new GameObject("Native").AddComponent<LGStandardNativeAd>();
+            native.LoadAd();
+            FramesUntil(() => false, 3);
+            native.Remove();
+            Frame();
+
+            Step("destroy the ad scripts");
+            foreach (var script in new MonoBehaviour[] { reward, interstitial, banner, splash, native })
+            {
+                Object.Destroy(script.gameObject);
+            }
         }
 
         private static void Step(string name)
@@ -28,6 +72,14 @@ namespace Example
         {
             Console.WriteLine("-- frame");
             PlayerLoop.RunFrame();
+        }
+
+        private static void FramesUntil(Func<bool> done, int most = 10)
+        {
+            for (var i = 0; i < most && !done(); i++)
+            {
+                Frame();
+            }
         }
     }
 }

@@ -87,7 +87,7 @@ namespace UnityEngine
 
         public override string ToString()
         {
-            return _class.Name;
+            return _object == null ? _class.Name : _object.ToString();
         }
 
         internal static Type FindClass(string className)
@@ -181,7 +181,7 @@ namespace UnityEngine
 
         public override string ToString()
         {
-            return javaInterface.Substring(javaInterface.LastIndexOfAny(new[] { '.', '$' }) + 1);
+            return javaInterface.Substring(javaInterface.LastIndexOf('.') + 1);
         }
     }
 }

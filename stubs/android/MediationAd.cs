@@ -300,6 +300,11 @@ namespace com.ss.union.game.sdk.ad.ad_mediation.type
             _callback.Fire("onAdSkip");
         }
 
+        public override string ToString()
+        {
+            return nameof(LGMediationAd);
+        }
+
         private void Place(float x, float y)
         {
             shown = true;

@@ -66,8 +66,9 @@ namespace FenvaDex.Union
         {
             var dto = new AndroidJavaObject(DtoPackage + className);
             dto.Set("codeID", requestParams.codeId);
-            dto.Set("imageWidth", requestParams.expectedImageSize.Width);
-            dto.Set("imageHeight", requestParams.expectedImageSize.Height);
+            // 开屏参数没有默认尺寸，未设置时传0
+            dto.Set("imageWidth", requestParams.expectedImageSize?.Width ?? 0);
+            dto.Set("imageHeight", requestParams.expectedImageSize?.Height ?? 0);
             dto.Set("videoPlayOrientation", requestParams.videoPlayOrientation);
             return dto;
         }
