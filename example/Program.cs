@@ -1,6 +1,7 @@
 using System;
 using FenvaDex.Union;
 using UnityEngine;
+using JavaSdk = com.ss.union.game.sdk.core.LGSDKCore;
 using Object = UnityEngine.Object;
 
 namespace Example
@@ -16,6 +17,24 @@ namespace Example
             Step("init");
             var init = new GameObject("Init").AddComponent<LGStandardInit>();
             init.InitSDK();
+            Frame();
+
+            Step("real name");
+            var realName = new GameObject("RealName").AddComponent<LGStandardRealName>();
+            realName.SetRealNameCallback();
+            realName.FetchDeviceRealName();
+            Frame();
+            Console.WriteLine("(the player finishes the real-name dialog)");
+            JavaSdk.realNameManager.completeRealName(true, "{\"reward\":\"starter pack\"}");
+            Frame();
+
+            Step("personal privacy window");
+            var privacy = new GameObject("Privacy").AddComponent<LGStandardPersonalPrivacy>();
+            privacy.SetPrivacyServiceCallback();
+            privacy.OpenPersonalPrivacySettingsWindow();
+            Frame();
+            Console.WriteLine("(the player closes the window)");
+            JavaSdk.personalProtectionService.closeWindow();
             Frame();
 
             Step("reward video");

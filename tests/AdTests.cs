@@ -320,24 +320,17 @@ namespace FenvaDex.Union.Tests
         [Fact]
         public void ShowBeforeLoadIsRefusedBeforeJava()
         {
-            var errors = new List<string>();
-            Application.LogCallback onLog = (condition, stackTrace, type) =>
-            {
-                if (type == LogType.Error)
-                {
-                    errors.Add(condition);
-                }
-            };
-            Application.logMessageReceived += onLog;
             var service = LGSDKAd.MediationAdService;
 
-            service.CreateRewardVideoAd().ShowRewardAd();
-            service.CreateFullScreenVideoAd().ShowFullScreenAd();
-            service.CreateInterstitialAd().ShowInterstitialFullAd();
-            service.CreateSplashAd().ShowSplashAd();
-            service.CreateBannerAd().ShowBannerAd(0, 0);
-            AddScript<LGStandardRewardAd>().ShowAd();
-            Application.logMessageReceived -= onLog;
+            var errors = Logged(LogType.Error, () =>
+            {
+                service.CreateRewardVideoAd().ShowRewardAd();
+                service.CreateFullScreenVideoAd().ShowFullScreenAd();
+                service.CreateInterstitialAd().ShowInterstitialFullAd();
+                service.CreateSplashAd().ShowSplashAd();
+                service.CreateBannerAd().ShowBannerAd(0, 0);
+                AddScript<LGStandardRewardAd>().ShowAd();
+            });
 
             Assert.Equal(6, errors.Count(error => error.Contains("is null")));
             Assert.Empty(JavaAds);

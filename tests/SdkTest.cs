@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using android;
 using FenvaDex.Union;
 using UnityEngine;
@@ -15,6 +17,23 @@ namespace FenvaDex.Union.Tests
             StandIn.Reset();
             LGSDKCore.Init(info => { }, (code, message) => { });
             Frames();
+        }
+
+        /// <summary>What Unity logged of the given type while the action ran.</summary>
+        protected static List<string> Logged(LogType type, Action action)
+        {
+            var lines = new List<string>();
+            Application.LogCallback onLog = (condition, stackTrace, logType) =>
+            {
+                if (logType == type)
+                {
+                    lines.Add(condition);
+                }
+            };
+            Application.logMessageReceived += onLog;
+            action();
+            Application.logMessageReceived -= onLog;
+            return lines;
         }
 
         /// <summary>Runs frames, so that what Java answered reaches the game.</summary>
