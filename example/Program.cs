@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using FenvaDex.Union;
+using Stubs;
 using UnityEngine;
 using JavaSdk = com.ss.union.game.sdk.core.LGSDKCore;
 using Object = UnityEngine.Object;
@@ -78,6 +80,14 @@ namespace Example
             foreach (var script in new MonoBehaviour[] { reward, interstitial, banner, splash, native })
             {
                 Object.Destroy(script.gameObject);
+            }
+
+            Step("tool event tracker, pointed at the server's stand-in on this machine");
+            using (var server = new EventTrackerServer())
+            {
+                Environment.SetEnvironmentVariable("LG_EVENT_TRACKER_HOST", server.Host);
+                LGToolsEventTracker.LGEventTracker("example_run", "done", "FenvaDex.Union example", "1.0",
+                    new Dictionary<string, string> { ["scripts"] = "8" }).GetAwaiter().GetResult();
             }
         }
 

@@ -40,7 +40,7 @@ namespace UnityEngine
     {
         private static readonly JsonSerializerOptions Options = new JsonSerializerOptions { IncludeFields = true };
 
-        /// <summary>Writes what Unity serializes: public fields and private fields marked [SerializeField].</summary>
+        /// <summary>Writes what Unity serializes: public fields and private fields marked [SerializeField]; a null string as "".</summary>
         public static string ToJson(object obj)
         {
             using var stream = new MemoryStream();
@@ -50,7 +50,8 @@ namespace UnityEngine
                 foreach (var field in SerializedFields(obj.GetType()))
                 {
                     writer.WritePropertyName(field.Name);
-                    JsonSerializer.Serialize(writer, field.GetValue(obj), field.FieldType, Options);
+                    var value = field.GetValue(obj) ?? (field.FieldType == typeof(string) ? "" : null);
+                    JsonSerializer.Serialize(writer, value, field.FieldType, Options);
                 }
 
                 writer.WriteEndObject();

@@ -19,7 +19,7 @@ namespace FenvaDex.Union
         /// <summary>
         ///  日志服务域名
         /// </summary>
-        const string eventTrackerHost = "https://api.eventtracker.example";
+        static readonly string eventTrackerHost = Environment.GetEnvironmentVariable("LG_EVENT_TRACKER_HOST") ?? "https://api.eventtracker.example";
 
         /// <summary>
         /// 日志服务路径
