@@ -317,6 +317,14 @@ namespace FenvaDex.Union.Tests
             Assert.Equal(new[] { "ios False 0", "oaid " + JavaAppLog.oaid, "ab True {\"button_color\":\"red\"}" }, _events);
         }
 
+        private sealed class Oops : Exception
+        {
+            public Oops() : base("bad")
+            {
+            }
+        }
+
+        /// <summary>ApmAgent hooks Unity's log once per process, as in a game: one test covers it.</summary>
         [Fact]
         public void ApmAgentReportsLoggedAndReportedExceptionsWithTheSdkVersionTag()
         {
@@ -332,31 +340,14 @@ namespace FenvaDex.Union.Tests
                 Debug.LogException(e);
             }
 
+            Debug.LogException(new Oops());
             ApmAgent.ReportException("SaveError", "disk full", "Game.Save () (at /home/dev/Game/Assets/Scripts/Game.cs:42)");
 
             Assert.StartsWith("unityCrashType: InvalidOperationException\n", JavaSdk.exceptions[0]);
             Assert.Contains(nameof(ApmAgentReportsLoggedAndReportedExceptionsWithTheSdkVersionTag), JavaSdk.exceptions[0]);
-            Assert.Equal("unityCrashType: SaveError\nGame.Save () (at /Assets/Scripts/Game.cs:42)" + Environment.NewLine,
-                JavaSdk.exceptions[1]);
-        }
-
-        private sealed class Oops : Exception
-        {
-            public Oops() : base("bad")
-            {
-            }
-        }
-
-        [Fact]
-        public void ApmAgentTakesTheExceptionTypeFromUnitysLogText()
-        {
-            ApmAgent.Init();
-
-            Debug.LogException(new ArgumentException("wrong"));
-            Debug.LogException(new Oops());
-
-            Assert.StartsWith("unityCrashType: ArgumentException\n", JavaSdk.exceptions[0]);
             Assert.StartsWith("unityCrashType: UnityException\n", JavaSdk.exceptions[1]);
+            Assert.Equal("unityCrashType: SaveError\nGame.Save () (at /Assets/Scripts/Game.cs:42)" + Environment.NewLine,
+                JavaSdk.exceptions[2]);
         }
 
         [Fact]

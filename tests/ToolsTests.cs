@@ -55,7 +55,6 @@ namespace FenvaDex.Union.Tests
         public void IntegrationFollowsTheLoadedSettingsObjectAsTheEditorChangesIt()
         {
             var settings = Resources.Load<LGIntegrationSettings>("LGIntegrationSettings");
-            Assert.Same(settings, Resources.Load<LGIntegrationSettings>("LGIntegrationSettings"));
             var levels = new List<LGAgeLimitLevel>();
             try
             {

@@ -19,7 +19,7 @@ namespace UnityEngine
 
     public class AndroidJavaObject : IDisposable
     {
-        private const BindingFlags Members = BindingFlags.Public | BindingFlags.NonPublic;
+        private const BindingFlags Members = BindingFlags.Public;
         private readonly object _object;
         private readonly Type _class;
 
@@ -42,9 +42,6 @@ namespace UnityEngine
             _object = javaObject;
             _class = javaObject.GetType();
         }
-
-        /// <summary>Stand-in only: the Java object behind this reference.</summary>
-        public object JavaObject => _object;
 
         public void Call(string methodName, params object[] args)
         {
@@ -124,8 +121,9 @@ namespace UnityEngine
 
         private static bool Accepts(ParameterInfo[] parameters, object[] args)
         {
-            return parameters.Length == args.Length && parameters.Zip(ToJava(args)).All(pair =>
-                pair.Second == null ? !pair.First.ParameterType.IsValueType : pair.First.ParameterType.IsInstanceOfType(pair.Second));
+            return parameters.Length == args.Length && parameters.Zip(ToJava(args)).All(pair => pair.Second == null
+                ? !pair.First.ParameterType.IsValueType
+                : pair.First.ParameterType.IsInstanceOfType(pair.Second));
         }
 
         private static object[] ToJava(object[] args)
@@ -148,8 +146,8 @@ namespace UnityEngine
 
         internal static void Trace(string owner, string member, object[] args)
         {
-            Console.WriteLine("[android] " + owner + "." + member + "(" +
-                              string.Join(", ", args.Select(arg => arg is string ? "\"" + arg + "\"" : arg ?? "null")) + ")");
+            var shown = args.Select(arg => arg is string ? "\"" + arg + "\"" : arg ?? "null");
+            Console.WriteLine("[android] " + owner + "." + member + "(" + string.Join(", ", shown) + ")");
         }
     }
 
@@ -173,10 +171,12 @@ namespace UnityEngine
         public virtual object Invoke(string methodName, object[] args)
         {
             AndroidJavaObject.Trace(ToString(), methodName, args);
-            var method = GetType().GetMethods().FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == args.Length)
+            var method = GetType().GetMethods()
+                             .FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == args.Length)
                          ?? throw new AndroidJavaException("No such proxy method: " + GetType().Name + "." + methodName);
             var parameters = method.GetParameters();
-            return method.Invoke(this, args.Select((arg, i) => AndroidJavaObject.ToCSharp(arg, parameters[i].ParameterType)).ToArray());
+            return method.Invoke(this,
+                args.Select((arg, i) => AndroidJavaObject.ToCSharp(arg, parameters[i].ParameterType)).ToArray());
         }
 
         public override string ToString()

@@ -24,7 +24,7 @@ namespace FenvaDex.Union
         /// <summary>
         /// 场景中的分发器，没有时为null
         /// </summary>
-        public static UnityDispatcher Instance { get; private set; }
+        internal static UnityDispatcher Instance { get; private set; }
 
         /// <summary>
         /// 投递任务，在下一帧的主线程中按投递顺序执行（线程安全）
