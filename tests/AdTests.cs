@@ -33,7 +33,8 @@ namespace FenvaDex.Union.Tests
         [Fact]
         public void RewardScriptLoadsShowsWithItsSceneAndReleasesTheAdWithItsGameObject()
         {
-            var script = AddScript<LGStandardRewardAd>("{\"rewardName\":\"gem\",\"rewardAmount\":3,\"mediaExtra\":\"m\"}");
+            var script = AddScript<LGStandardRewardAd>(
+                "{\"rewardName\":\"gem\",\"rewardAmount\":3,\"mediaExtra\":\"m\",\"customRitScenes\":\"bossDrop\"}");
             Assert.False(script.IsReady());
 
             script.LoadAd();
@@ -47,7 +48,7 @@ namespace FenvaDex.Union.Tests
             script.ShowAdWithSceneInfo();
             Frames();
             Assert.False(script.IsReady());
-            Assert.Equal("CUSTOMIZE_SCENES", JavaAds[0].ritScenes);
+            Assert.Equal(("CUSTOMIZE_SCENES", "bossDrop"), (JavaAds[0].ritScenes, JavaAds[0].customScene));
 
             Object.Destroy(script.gameObject);
             Assert.True(JavaAds[0].destroyed);

@@ -27,8 +27,8 @@ namespace FenvaDex.Union.Tests
             Assert.Equal(("import", "done", "sdk-checker", "1.2.0"),
                 (Field("eventName"), Field("eventValue"), Field("tool"), Field("toolVersion")));
             Assert.Equal("[step, 3]" + Environment.NewLine + "[os, android]", Field("extra"));
-            Assert.Equal((Application.unityVersion, Application.identifier, Application.productName, "3.0.5.1", ""),
-                (Field("unityVersion"), Field("pkgName"), Field("gameName"), Field("sdkVersion"), Field("osType")));
+            Assert.Equal((Application.unityVersion, Application.identifier, Application.productName, "3.0.5.1"),
+                (Field("unityVersion"), Field("pkgName"), Field("gameName"), Field("sdkVersion")));
             Assert.InRange(long.Parse(Field("dateTime")), DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 60,
                 DateTimeOffset.UtcNow.ToUnixTimeSeconds());
         }

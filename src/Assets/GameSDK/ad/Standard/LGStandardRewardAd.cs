@@ -41,7 +41,7 @@ namespace FenvaDex.Union
         /// 特定广告埋点测试场景
         /// </summary>
         // ReSharper disable once UnusedMember.Local
-        [Space(20, order = 1),
+        [SerializeField, Space(20, order = 1),
          EnumAttirbute("当选择【自定义场景】展示广告时需要填此字段，否则可忽略", order = 2)]
         private string customRitScenes;
 
