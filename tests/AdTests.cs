@@ -250,6 +250,9 @@ namespace FenvaDex.Union.Tests
             Assert.Equal((0f, Screen.safeArea.yMax - 1080 * 9 / 16), (native.x, native.y));
             script.Remove();
             Assert.True(native.removed);
+
+            Object.Destroy(script.gameObject);
+            Assert.True(native.destroyed);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.ExceptionServices;
 using android;
 using com.ss.union.game.sdk.core.@base.punish.entity;
 using FenvaDex.Union.AntiAddiction;
@@ -342,12 +343,14 @@ namespace FenvaDex.Union.Tests
 
             Debug.LogException(new Oops());
             ApmAgent.ReportException("SaveError", "disk full", "Game.Save () (at /home/dev/Game/Assets/Scripts/Game.cs:42)");
+            ExceptionHandling.RaiseAppDomainUnhandledExceptionEvent(new NullReferenceException("no save slot"));
 
             Assert.StartsWith("unityCrashType: InvalidOperationException\n", JavaSdk.exceptions[0]);
             Assert.Contains(nameof(ApmAgentReportsLoggedAndReportedExceptionsWithTheSdkVersionTag), JavaSdk.exceptions[0]);
             Assert.StartsWith("unityCrashType: UnityException\n", JavaSdk.exceptions[1]);
             Assert.Equal("unityCrashType: SaveError\nGame.Save () (at /Assets/Scripts/Game.cs:42)" + Environment.NewLine,
                 JavaSdk.exceptions[2]);
+            Assert.StartsWith("unityCrashType: NullReferenceException\n", JavaSdk.exceptions[3]);
         }
 
         [Fact]

@@ -48,7 +48,7 @@ public sealed class ApmAgent
         if (eventArgs == null || eventArgs.ExceptionObject == null) return;
         try
         {
-            if (typeof(Exception) != eventArgs.ExceptionObject.GetType())
+            if (!(eventArgs.ExceptionObject is Exception))
                 return;
         }
         catch

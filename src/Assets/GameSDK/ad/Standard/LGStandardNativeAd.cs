@@ -152,6 +152,8 @@ namespace FenvaDex.Union
                 _nativeAd.OnVideoResume -= OnAdVideoResumeEvent;
                 _nativeAd.OnVideoCompleted -= OnAdVideoCompletedEvent;
                 _nativeAd.OnVideoError -= OnAdVideoErrorEvent;
+                ((IDisposable)_nativeAd).Dispose();
+                _nativeAd = null;
             }
         }
 
