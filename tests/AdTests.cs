@@ -162,8 +162,11 @@ namespace FenvaDex.Union.Tests
             Assert.Equal((40f, 300f, true), (banner.x, banner.y, banner.shown));
             script.Remove();
             Assert.True(banner.removed);
-            Object.Destroy(script.gameObject);
+            script.LoadAd(640, 100);
+            Frames();
             Assert.True(banner.destroyed);
+            Object.Destroy(script.gameObject);
+            Assert.True(JavaAds[1].destroyed);
         }
 
         [Fact]
@@ -251,8 +254,12 @@ namespace FenvaDex.Union.Tests
             script.Remove();
             Assert.True(native.removed);
 
-            Object.Destroy(script.gameObject);
+            script.LoadAd();
+            Frames(3);
             Assert.True(native.destroyed);
+
+            Object.Destroy(script.gameObject);
+            Assert.True(JavaAds[1].destroyed);
         }
 
         [Fact]

@@ -348,7 +348,7 @@ namespace FenvaDex.Union.Tests
             Assert.StartsWith("unityCrashType: InvalidOperationException\n", JavaSdk.exceptions[0]);
             Assert.Contains(nameof(ApmAgentReportsLoggedAndReportedExceptionsWithTheSdkVersionTag), JavaSdk.exceptions[0]);
             Assert.StartsWith("unityCrashType: UnityException\n", JavaSdk.exceptions[1]);
-            Assert.Equal("unityCrashType: SaveError\nGame.Save () (at /Assets/Scripts/Game.cs:42)" + Environment.NewLine,
+            Assert.Equal("unityCrashType: SaveError\ndisk full\nGame.Save () (at /Assets/Scripts/Game.cs:42)" + Environment.NewLine,
                 JavaSdk.exceptions[2]);
             Assert.StartsWith("unityCrashType: NullReferenceException\n", JavaSdk.exceptions[3]);
         }

@@ -23,7 +23,7 @@ namespace FenvaDex.Union
         public override void ReportException(string name, string reason, string stackTrace,
             Dictionary<string, object> ext)
         {
-            var uploadMsg = name + "\n" + stackTrace;
+            var uploadMsg = name + "\n" + reason + "\n" + stackTrace;
             LGAndroidCoreObjectFactory.RunOnAndroidUIThread(()=> {
                 LGAndroidCoreObjectFactory.LGSDKCore.CallStatic("reportException", "unityCrashType", uploadMsg);
             });

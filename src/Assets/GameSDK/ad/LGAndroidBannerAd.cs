@@ -22,6 +22,7 @@ namespace FenvaDex.Union
                     OnError = OnLoadError,
                     OnBannerAdLoad = (androidJavaObject =>
                     {
+                        _androidBannerAd?.Call("destroy");
                         _androidBannerAd = androidJavaObject;
                         OnBannerAdLoaded?.Invoke();
                     })

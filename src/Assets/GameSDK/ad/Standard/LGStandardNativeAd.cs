@@ -167,6 +167,21 @@ namespace FenvaDex.Union
                 }
             }
 
+            if (_nativeAd != null)
+            {
+                _nativeAd.OnClick -= OnAdClickEvent;
+                _nativeAd.OnClose -= OnAdCloseEvent;
+                _nativeAd.OnShow -= OnAdShowEvent;
+                _nativeAd.OnRenderFail -= OnAdRenderFailEvent;
+                _nativeAd.OnRenderSuccess -= OnAdRenderSuccessEvent;
+                _nativeAd.OnVideoStart -= OnAdVideoStartEvent;
+                _nativeAd.OnVideoPause -= OnAdVideoPauseEvent;
+                _nativeAd.OnVideoResume -= OnAdVideoResumeEvent;
+                _nativeAd.OnVideoCompleted -= OnAdVideoCompletedEvent;
+                _nativeAd.OnVideoError -= OnAdVideoErrorEvent;
+                ((IDisposable)_nativeAd).Dispose();
+            }
+
             _nativeAd = nativeAds[0];
             
             RegisterAdInteractionCallback(_nativeAd);
